@@ -1,0 +1,186 @@
+using UnityEngine;
+using Random = System.Random;
+public class 二爷僵尸 : MainController
+{
+    bool drop帽子 = false;
+    public GameObject 帽子;
+    public GameObject 帽子生成点;
+    bool drop头 = false;
+    public GameObject 头;
+    public GameObject 头生成点; 
+    bool drop手 = false;
+    public GameObject 手;
+    public GameObject 手生成点; 
+    // Start is called before the first frame update
+    protected override void Start()
+    {
+        base.Start();
+    }
+
+    // Update is called once per frame
+    protected override void Update()
+    {
+        base.Update();
+    }
+
+    public override void 护甲与血量()
+    {
+        string gm = MenuController.Instance.GameMode; 
+
+        switch(gm)
+        {
+            case "全战":
+                生命值();
+                if (role_has_armor)
+                {
+                    护甲();
+                }
+                break;
+            case "PVZ":
+                break;
+        }
+
+        // Unlike the heroes, zombie damage states and drops run in both modes; only health and
+        // armor upkeep depends on the mode.
+        if (role_health_current <= 0)
+        {
+            role_health_current = 0.0f;
+        }
+        //受伤的样子
+        if (role_health_current <= 0.9 * role_health_init)
+        {
+            anim.SetTrigger("hurt1");
+        }
+        if (role_health_current <= 0.75 * role_health_init)
+        {
+            anim.SetTrigger("hurt2");
+        }
+        if (role_health_current <= 0.6 * role_health_init)
+        {
+            anim.SetTrigger("hurt3");
+            // The drop flags make each part fall only once, even though later thresholds and death
+            // check them again.
+            if(!drop帽子)
+            {
+                Drop(帽子, 帽子生成点);
+                drop帽子 = true;
+            }
+            // Once the hat is gone the zombie enrages.
+            Angry();
+        }
+        if (role_health_current <= 0.5 * role_health_init)
+        {
+            anim.SetTrigger("hurt4");
+            if(!drop帽子)
+            {
+                Drop(帽子, 帽子生成点);
+                drop帽子 = true;
+            }
+            if(!drop手)
+            {
+                Drop(手, 手生成点);
+                drop手 = true;
+            }
+        }
+
+        //死亡
+        if (role_health_current <= 0)
+        {
+            role_health_current = 0.0f;
+            anim.SetBool("die", true);
+            if(!drop帽子)
+            {
+                Drop(帽子, 帽子生成点);
+                drop帽子 = true;
+            }
+            if(!drop手)
+            {
+                Drop(手, 手生成点);
+                drop手 = true;
+            }
+            if(!drop头)
+            {
+                Drop(头, 头生成点);
+                drop头 = true;
+            }
+            // The death handler is queued for every call while health is zero, one second after
+            // each call.
+            Invoke("死亡",1f);//播放死亡动画
+        }
+    }
+
+    public override void 攻击()//根据技能距离排序，找出攻击目标
+    {
+        string gm = MenuController.Instance.GameMode; 
+
+        switch(gm)
+        {
+            case "全战":
+                攻击流程("非飞行", 1,"Min");
+                break;
+            case "PVZ":
+                // Lane-defense mode: face the target, hit the nearest enemy, preferring the same
+                // lane, then move with the shortest skill range as the stop distance.
+                PVZ面向目标(true);
+                if (敌方数组.Length != 0)
+                {
+                    //找到同行的目标，同行都没有的话找最佳的目标
+                    目标 = PVZ同行找到最近的敌人(敌方数组,true);
+                    
+
+                    if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
+                    {
+                        技能1();
+                    }
+                }
+                僵尸普通移动(本轮是否执行了动作,目标, FindListMin(role_skill_dis_current),role_speed_current,true);
+                break;
+        }
+        
+    }
+
+    public override void 技能1攻击()
+    {
+        string gm = MenuController.Instance.GameMode; 
+
+        switch(gm)
+        {
+            case "全战":
+                if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
+                {
+                    单体普通攻击(目标, role_attack_current[0], role_skill_dis_current[0],role_attack_back_current);
+                    // Range(0,2) with ints picks index 0 or 1 only.
+                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[UnityEngine.Random.Range(0,2)]);
+                }
+                break;
+            case "PVZ":
+                if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
+                {
+                    单体普通攻击(目标, role_attack_current[0], role_skill_dis_current[0],role_attack_back_current);
+                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[UnityEngine.Random.Range(0,2)]);
+                }
+                break;
+        }
+
+
+        
+    }
+
+    /// <summary>
+    /// Runs once through phase 1 to 2: base attack and speed triple. Current speed is reset right
+    /// away, but current attack keeps its old value.
+    /// </summary>
+    void Angry()
+    {
+        if (drop帽子 && 阶段 == 1)
+        {
+            阶段 = 2;
+            for(int i = 0; i < role_attack_init.Count; i++)
+            {
+                role_attack_init[i] = role_attack_init[i] * 3;
+            }
+            role_speed_init = role_speed_init * 3;
+            role_speed_current = role_speed_init;
+        }
+    }
+}
