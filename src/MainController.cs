@@ -469,7 +469,7 @@ public class MainController : RoleAbilityController
                 case "有攻击的队友":
                     if (!isController)
                     {
-                        目标 = 找到最近有攻击的队友(敌方数组, false);
+                        目标 = 找到最近有攻击的队友(友方数组, false);
                         副目标 = null;
                     }
                     else
@@ -731,7 +731,8 @@ public class MainController : RoleAbilityController
         }
         else
         {
-            nav.ResetPath();
+            // No agent is fetched in Sheep mode (its units move by MoveTowards).
+            if (nav) nav.ResetPath();
             anim.SetBool("run", false);
         }
     }
@@ -1409,7 +1410,7 @@ public class MainController : RoleAbilityController
             }            
             for (int i = 0; i < 角色动画栏.transform.childCount; i++)
             {
-                if (角色动画栏.transform.GetChild(i).name == "攻击力增益特效(Clone)")
+                if (角色动画栏.transform.GetChild(i).name == "攻击力增益特效")
                 {
                     for (int j = 0; j < role_attack_current.Count; j++)
                     {

@@ -141,14 +141,14 @@ public class 铁桶僵尸 : MainController
                 {
                     单体普通攻击(目标, role_attack_current[0], role_skill_dis_current[0], role_attack_back_current);
                     // Only 僵尸吃[0] and 僵尸吃[1] can play, because the int upper bound is excluded.
-                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[Random.Range(0, 2)]);
+                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[UnityEngine.Random.Range(0, 2)]);
                 }
                 break;
             case "PVZ":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
                 {
                     单体普通攻击(目标, role_attack_current[0], role_skill_dis_current[0], role_attack_back_current);
-                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[Random.Range(0, 2)]);
+                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[UnityEngine.Random.Range(0, 2)]);
                 }
                 break;
         }

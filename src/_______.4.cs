@@ -142,14 +142,14 @@ public class 橄榄球僵尸普通 : MainController
                     单体普通攻击(目标, role_attack_current[0], role_skill_dis_current[0], role_attack_back_current);
                     // Random.Range with int bounds excludes 2, so only entries 0 and 1 of 僵尸吃 are
                     // picked.
-                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[Random.Range(0, 2)]);
+                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[UnityEngine.Random.Range(0, 2)]);
                 }
                 break;
             case "PVZ":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
                 {
                     单体普通攻击(目标, role_attack_current[0], role_skill_dis_current[0], role_attack_back_current);
-                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[Random.Range(0, 2)]);
+                    PlayAudio(GameManager.Instance.AudioConf.僵尸吃[UnityEngine.Random.Range(0, 2)]);
                 }
                 break;
         }

@@ -1,0 +1,156 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The All-Star sandbox: placing, deleting, controlling and the battle itself.</summary>
+public class AllStarTests
+{
+    static AllStarGameManager Gm => AllStarGameManager.Instance;
+
+    static MainController[] Units(string team = null) => Engine.SceneObjects
+        .Select(g => g.GetComponent<MainController>()).Where(u => u != null && (team == null || u.tag == team)).ToArray();
+
+    static string Screen(MainController u)
+    {
+        Vector3 p = Camera.main.WorldToScreenPoint(u.GetComponent<Collider>().bounds.center);
+        return $"{p.x} {p.y}";
+    }
+
+    static void Place(string unit, string where)
+    {
+        Play.Do("click " + unit);
+        Play.Do("tap " + where);
+    }
+
+    [Fact]
+    public void TwoPlacedTeamsFightUntilOneIsGone()
+    {
+        Play.Scene("AllStar");
+        Place("手枪兵", "500 540");
+        Place("土匪", "1400 540");
+        Play.Do("click StartGame");
+        for (int i = 0; i < 60 && Units("红队").Length > 0 && Units("蓝队").Length > 0; i++) Play.Do("run 1");
+        Assert.True(Units("红队").Length == 0 || Units("蓝队").Length == 0);
+        Assert.True(Units().Length <= 1);
+    }
+
+    [Fact]
+    public void TapsPlaceOnTheSideTappedWithinTheLimits()
+    {
+        Play.Scene("AllStar");
+        Play.Do("tap 500 540");
+        Assert.Empty(Units());                       // no card chosen
+        Place("手枪兵", "500 540");
+        Place("手枪兵", "1400 540");
+        Play.Do("tap 960 1000");                     // on the Start button: UI, not the field
+        Assert.Single(Units("红队"));
+        Assert.Single(Units("蓝队"));
+        int price = Units()[0].role.价格;
+        Assert.Equal(price, Gm.红队价格);
+        Assert.Equal(price.ToString(), GameObject.Find("蓝队价格").GetComponent<Text>().text);
+        Gm.红队最大人数 = 1;                            // headcount limit reached
+        Play.Do("tap 400 300");
+        Gm.红队最大人数 = 50;
+        Gm.红队最大价格 = Gm.红队价格 + price - 1;       // cost limit one short
+        Play.Do("tap 400 300");
+        Assert.Single(Units("红队"));
+    }
+
+    [Fact]
+    public void LevelDropdownRebuildsTheCardsAndClearsTheChoice()
+    {
+        Play.Scene("AllStar");
+        Play.Do("click 手枪兵");
+        Play.Do("pick 等级选择 1");
+        Play.Do("run 0.1");
+        Assert.Equal("", Gm.选中角色名称);
+        var cards = Engine.SceneObjects.Select(g => g.GetComponent<CardController>()).Where(c => c != null).ToList();
+        Assert.NotEmpty(cards);
+        Assert.All(cards, c => Assert.Equal(2, c.role_level));
+        Place("手枪兵", "500 540");
+        Play.Do("run 0.1");
+        Assert.Equal(2, Units()[0].role_level);
+        Assert.Equal(Units()[0].role.role_health_init_2, Units()[0].role_health_current);
+    }
+
+    [Fact]
+    public void DeleteRemovesTheTappedUnitAndRefundsIt()
+    {
+        Play.Scene("AllStar");
+        Place("手枪兵", "500 540");
+        Play.Do("click 删除按钮");
+        Assert.Equal(Color.green, GameObject.Find("删除按钮").GetComponent<Image>().color);
+        Play.Do("tap " + Screen(Units()[0]));
+        Play.Do("run 0.1");
+        Assert.Empty(Units());
+        Assert.Equal(0, Gm.红队价格);
+    }
+
+    [Fact]
+    public void LongPressShowsTheSkillLinesOfTheLevel()
+    {
+        Play.Scene("AllStar");
+        GameObject card = Program.Find("手枪兵");
+        RoleAbility role = card.GetComponent<CardController>().role;
+        Play.Do("down 手枪兵");
+        Play.Do("run 0.7");
+        Transform popup = GameObject.Find("SkillCard").transform.GetChild(0);
+        Assert.True(popup.gameObject.activeSelf);
+        Assert.Equal(role.role_skill_info_1, Enumerable.Range(0, popup.childCount).Reverse()
+            .Select(i => popup.GetChild(i).GetChild(0).GetComponent<Text>().text));
+        Play.Do("up 手枪兵");
+        Assert.False(popup.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ControlledUnitMovesWithTheStickAndShowsItsSkills()
+    {
+        Play.Scene("AllStar");
+        Place("手枪兵", "500 540");
+        Place("土匪", "1700 700");
+        MainController mine = Units("红队")[0];
+        Play.Do("click 控制按钮");
+        Play.Do("tap " + Screen(mine));
+        Assert.Same(mine.gameObject, Gm.ControllRole1);
+        Play.Do("click StartGame");
+        Play.Do("run 0.2");
+        GameObject button = Gm.技能按钮列表[0];
+        Assert.True(button.activeSelf);
+        Assert.Equal(mine.role_skill_name[0], button.transform.GetChild(0).GetComponent<Text>().text);
+        float x = mine.transform.position.x;
+        Play.Do("stick 0 -1");
+        Play.Do("run 1");
+        Assert.True(mine.transform.position.z < -1f, "the stick moves the unit");
+        Assert.True(mine.transform.position.x - x < 0.5f);
+    }
+
+    [Fact]
+    public void SupportUnitBuffsTheAttackOfItsAllies()
+    {
+        Play.Scene("AllStar");
+        Place("能量之标", "500 540");
+        Place("手枪兵", "560 700");
+        Place("手枪兵", "1400 540");
+        MainController ally = Units("红队").First(u => u.name == "手枪兵");
+        MainController support = Units("红队").First(u => u.name == "能量之标");
+        float start = support.transform.position.z;
+        Play.Do("click StartGame");
+        Play.Do("run 1.5");
+        Assert.True(ally.role_attack_current[0] > ally.role_attack_init[0], "the attack buff counts");
+        Assert.True(support.transform.position.z > start, "the support walks to its ally, not the enemy");
+    }
+
+    [Fact]
+    public void SkeletonRevivesWithItsFullHealth()
+    {
+        Play.Scene("AllStar");
+        Place("骷髅勇士", "500 540");
+        Play.Do("run 0.1");
+        MainController skeleton = Units()[0];
+        skeleton.role_health_current = 0;
+        skeleton.GetType().GetMethod("复活", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(skeleton, null);
+        Assert.Equal(skeleton.role_health_init, skeleton.role_health_current);
+    }
+}
