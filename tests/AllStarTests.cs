@@ -153,4 +153,25 @@ public class AllStarTests
         skeleton.GetType().GetMethod("复活", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(skeleton, null);
         Assert.Equal(skeleton.role_health_init, skeleton.role_health_current);
     }
+
+    [Fact]
+    public void ArmourTakesTheHitFirstAndAMissedRollDoesNoDamage()
+    {
+        Play.Scene("AllStar");
+        Place("手枪兵", "900 540");
+        Place("锤兵", "1000 540");
+        Play.Do("run 0.1");
+        MainController attacker = Units("红队")[0], target = Units("蓝队")[0];
+        MethodInfo hit = typeof(MainController).GetMethod("单体普通攻击", BindingFlags.Instance | BindingFlags.NonPublic);
+        float health = target.role_health_current, armour = target.role_armor_current;
+        Assert.True(target.role_has_armor && armour > 0);
+        hit.Invoke(attacker, new object[] { target.gameObject, armour + 5, 5f, 0f });
+        Assert.Equal(0, target.role_armor_current);
+        Assert.Equal(health, target.role_health_current);   // the rest does not spill into health
+        hit.Invoke(attacker, new object[] { target.gameObject, 3f, 5f, 0f });
+        Assert.Equal(health - 3, target.role_health_current);
+        target.role_miss_current = 0;                        // never hit
+        hit.Invoke(attacker, new object[] { target.gameObject, 3f, 5f, 0f });
+        Assert.Equal(health - 3, target.role_health_current);
+    }
 }
