@@ -123,7 +123,7 @@ public static class Program
                 + (u.anim != null ? " " + u.anim.CurrentState : ""));
         }
         foreach (var g in Engine.SceneObjects.Where(g => g.activeInHierarchy && g.GetComponent<Text>() != null && g.GetComponent<Text>().text != ""
-            && g.transform.parent?.GetComponent<CardController>() == null))
+            && g.transform.parent?.GetComponent<IPointerClickHandler>() == null))
             o.AppendLine($"text {g.name}: {g.GetComponent<Text>().text.Replace('\n', ' ')}");
         if (Scenes.Extra != null) o.Append(Scenes.Extra());
         int i = 0;

@@ -18,7 +18,7 @@ public static partial class Scenes
         Image infoPicture = Build.Panel("InfoPicture", null, 1500, 820, 240, 240);
         infoPicture.color = new Color(1, 1, 1, 0);
         Build.Text("InfoText", null, 1500, 620);
-        GameObject content = Build.UI("SvContent", null, 610, 560, 1220, 1000);
+        GameObject content = Build.UI("SvContent", null, 80, 200, 0, 0);
 
         GameObject storeObj = Build.Obj("SVStore");
         SVStore store = Build.Add<SVStore>(storeObj);
@@ -40,8 +40,7 @@ public static partial class Scenes
         Build.Button("OK", end.transform, 960, 440, () => store.CloseUIRefresh(end));
         end.SetActive(false);
 
-        // Made after SVStore on its own object, so its Awake runs once the cards exist.
-        Build.Add<StoreGrid>(Build.Obj("StoreGrid")).content = content;
+        Build.Add<HorizontalLayoutGroup>(content);
 
         Extra = StoreShow;
     }
@@ -60,22 +59,5 @@ public static partial class Scenes
         Image info = GameObject.Find("InfoPicture")?.GetComponent<Image>();
         if (info != null && info.color.a > 0 && info.sprite) o.AppendLine("picture InfoPicture: " + info.sprite.name);
         return o.ToString();
-    }
-
-    /// <summary>The content's grid layout (Unity's GridLayoutGroup): 10 cards a row, 110x150 each.</summary>
-    class StoreGrid : MonoBehaviour
-    {
-        public GameObject content;
-
-        void Awake()
-        {
-            for (int i = 0; i < content.transform.childCount; i++)
-            {
-                var r = content.transform.GetChild(i) as RectTransform;
-                if (r == null) continue;
-                r.anchoredPosition = new Vector2(70 + i % 10 * 120, 980 - i / 10 * 170);
-                r.sizeDelta = new Vector2(110, 150);
-            }
-        }
     }
 }

@@ -82,21 +82,22 @@ public class MenuController : MonoBehaviour
         {
             return;
         }
-        for (int i = 0; i < level.rewardRole.Count; i++)
-        {
-            if (!playerconf.RoleList.Contains(level.rewardRole[i]))
-            {
-                AddSavePlayerRole(level.rewardRole[i]);
-            }
-        }
-        int money = 0;
-        for (int i = 0; i < level.rewardNum.Count; i++)
-        {
-            money += level.rewardNum[i];
-        }
-        SavePlayerMoney(playerconf.Money + money);
+        // The rewards come with the first win of the level only.
         if (!playerconf.ASCompleteLevelList.Contains(level.level))
         {
+            for (int i = 0; i < level.rewardRole.Count; i++)
+            {
+                if (!playerconf.RoleList.Contains(level.rewardRole[i]))
+                {
+                    AddSavePlayerRole(level.rewardRole[i]);
+                }
+            }
+            int money = 0;
+            for (int i = 0; i < level.rewardNum.Count; i++)
+            {
+                money += level.rewardNum[i];
+            }
+            SavePlayerMoney(playerconf.Money + money);
             playerconf.ASCompleteLevelList.Add(level.level);
         }
         if (!playerconf.ASLevelList.Contains(level.level + 1))

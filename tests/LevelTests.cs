@@ -133,6 +133,15 @@ public class LevelTests
         Assert.Equal(1200, Save.Money);
         Assert.Contains("card 奥丽莎", Play.Do("show"));
         Assert.Contains(2, Save.ASLevelList);
+
+        Place("火枪手", -4, 0);                    // won again: no second reward
+        Place("步枪兵", -4, 2);
+        Place("锤兵", -2, -2);
+        Play.Do("click StartGame");
+        for (int i = 0; i < 30 && Units("蓝队").Length > 0; i++) Play.Do("run 1");
+        Play.Do("run 2");
+        Assert.Contains("text Tips: 通关成功", Play.Do("show"));
+        Assert.Equal(1200, Save.Money);
         Assert.Empty(Engine.Errors);
     }
 }
