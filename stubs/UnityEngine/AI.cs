@@ -17,7 +17,6 @@ namespace UnityEngine.AI
         [NonSerialized] Vector3? destination;
 
         public bool isOnNavMesh => enabled && gameObject.activeInHierarchy;
-        public bool hasPath => destination.HasValue;
 
         public bool SetDestination(Vector3 target)
         {

@@ -27,7 +27,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
 
         public void SetTrigger(string name)
         {
@@ -104,8 +103,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        [NonSerialized] public int timesPlayed;
-        public void Play() => timesPlayed++;
+        public void Play() { }
     }
 
     public class Canvas : Behaviour { }

@@ -141,7 +141,6 @@ namespace UnityEngine
         public const float Deg2Rad = MathF.PI / 180f;
         public const float Rad2Deg = 180f / MathF.PI;
         public static float Min(float a, float b) => a < b ? a : b;
-        public static float Max(float a, float b) => a > b ? a : b;
         public static float Sqrt(float f) => MathF.Sqrt(f);
         public static float Abs(float f) => MathF.Abs(f);
         public static float Atan(float f) => MathF.Atan(f);
@@ -154,7 +153,6 @@ namespace UnityEngine
     {
         static System.Random rng = new System.Random(12345);
         public static void InitState(int seed) => rng = new System.Random(seed);
-        public static float value => (float)rng.NextDouble();
         /// <summary>Both ends included, as in Unity.</summary>
         public static float Range(float min, float max) => min + (max - min) * (float)rng.NextDouble();
         /// <summary>The maximum is excluded.</summary>
@@ -171,6 +169,5 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
     }
 }

@@ -88,7 +88,7 @@ namespace UnityEngine
                 {
                     best = t;
                     found = true;
-                    hit = new RaycastHit { collider = c, point = origin + dir * t, distance = t };
+                    hit = new RaycastHit { collider = c, point = origin + dir * t };
                 }
             }
             return found;
