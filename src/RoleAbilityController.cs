@@ -74,45 +74,16 @@ public class RoleAbilityController : MonoBehaviour
     protected virtual void Start()
     {
         // Levels 2 and 3 take the _2 and _3 fields; any other value is treated as level 1.
-        switch (role_level)
-        {
-            case 2:
-                role_health_init = role.role_health_init_2;
-                role_speed_init = role.role_speed_init_2;
-                role_miss_current = role.role_miss_init_2;
-                role_armor_init = role.role_armor_init_2;
-                role_attack_back_current = role.role_attack_back_init_2;
-                role_attack_init = Copy(role.role_attack_init_2);
-                role_skill_cd_init = Copy(role.role_skill_cd_init_2);
-                role_skill_dis_init = Copy(role.role_skill_dis_init_2);
-                role_treatment_current = Copy(role.role_treatment_init_2);
-                role_buff_current = Copy(role.role_buff_init_2);
-                break;
-            case 3:
-                role_health_init = role.role_health_init_3;
-                role_speed_init = role.role_speed_init_3;
-                role_miss_current = role.role_miss_init_3;
-                role_armor_init = role.role_armor_init_3;
-                role_attack_back_current = role.role_attack_back_init_3;
-                role_attack_init = Copy(role.role_attack_init_3);
-                role_skill_cd_init = Copy(role.role_skill_cd_init_3);
-                role_skill_dis_init = Copy(role.role_skill_dis_init_3);
-                role_treatment_current = Copy(role.role_treatment_init_3);
-                role_buff_current = Copy(role.role_buff_init_3);
-                break;
-            default:
-                role_health_init = role.role_health_init_1;
-                role_speed_init = role.role_speed_init_1;
-                role_miss_current = role.role_miss_init_1;
-                role_armor_init = role.role_armor_init_1;
-                role_attack_back_current = role.role_attack_back_init_1;
-                role_attack_init = Copy(role.role_attack_init_1);
-                role_skill_cd_init = Copy(role.role_skill_cd_init_1);
-                role_skill_dis_init = Copy(role.role_skill_dis_init_1);
-                role_treatment_current = Copy(role.role_treatment_init_1);
-                role_buff_current = Copy(role.role_buff_init_1);
-                break;
-        }
+        role_health_init = ByLevel(role.role_health_init_1, role.role_health_init_2, role.role_health_init_3);
+        role_speed_init = ByLevel(role.role_speed_init_1, role.role_speed_init_2, role.role_speed_init_3);
+        role_miss_current = ByLevel(role.role_miss_init_1, role.role_miss_init_2, role.role_miss_init_3);
+        role_armor_init = ByLevel(role.role_armor_init_1, role.role_armor_init_2, role.role_armor_init_3);
+        role_attack_back_current = ByLevel(role.role_attack_back_init_1, role.role_attack_back_init_2, role.role_attack_back_init_3);
+        role_attack_init = Copy(ByLevel(role.role_attack_init_1, role.role_attack_init_2, role.role_attack_init_3));
+        role_skill_cd_init = Copy(ByLevel(role.role_skill_cd_init_1, role.role_skill_cd_init_2, role.role_skill_cd_init_3));
+        role_skill_dis_init = Copy(ByLevel(role.role_skill_dis_init_1, role.role_skill_dis_init_2, role.role_skill_dis_init_3));
+        role_treatment_current = Copy(ByLevel(role.role_treatment_init_1, role.role_treatment_init_2, role.role_treatment_init_3));
+        role_buff_current = Copy(ByLevel(role.role_buff_init_1, role.role_buff_init_2, role.role_buff_init_3));
         role_health_current = role_health_init;
         role_armor_current = role_armor_init;
         role_speed_current = role_speed_init;
@@ -139,6 +110,14 @@ public class RoleAbilityController : MonoBehaviour
 
     protected virtual void Update()
     {
+    }
+
+    /// <summary>
+    /// The value for role_level: the second for level 2, the third for level 3, else the first.
+    /// </summary>
+    private T ByLevel<T>(T level1, T level2, T level3)
+    {
+        return role_level == 2 ? level2 : role_level == 3 ? level3 : level1;
     }
 
     /// <summary>
