@@ -34,6 +34,7 @@ public class AllStarTests
         for (int i = 0; i < 60 && Units("红队").Length > 0 && Units("蓝队").Length > 0; i++) Play.Do("run 1");
         Assert.True(Units("红队").Length == 0 || Units("蓝队").Length == 0);
         Assert.True(Units().Length <= 1);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -56,6 +57,7 @@ public class AllStarTests
         Gm.红队最大价格 = Gm.红队价格 + price - 1;       // cost limit one short
         Play.Do("tap 400 300");
         Assert.Single(Units("红队"));
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]

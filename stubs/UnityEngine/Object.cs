@@ -155,6 +155,7 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
+            Prefabs.SerializedDefaults(c);
             components.Add(c);
             return (T)c;
         }

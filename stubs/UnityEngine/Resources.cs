@@ -262,13 +262,25 @@ namespace UnityEngine
                     if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (t == typeof(MonoBehaviour)) continue;
                     if (!Serializable(f.FieldType)) continue;
-                    object v = CopyValue(f.GetValue(from), map);
-                    // Unity's serializer never leaves a script's serialized array or list null.
-                    if (v == null && !engineType && (f.FieldType.IsArray || f.FieldType.IsGenericType))
-                        v = f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType);
-                    f.SetValue(to, v);
+                    f.SetValue(to, CopyValue(f.GetValue(from), map));
                 }
             }
+        }
+
+        /// <summary>
+        /// As Unity's serializer does for a new script: its serialized strings, arrays and lists
+        /// start empty, never null.
+        /// </summary>
+        internal static void SerializedDefaults(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t.Namespace == null; t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.GetValue(c) != null || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                    if (f.FieldType == typeof(string)) f.SetValue(c, "");
+                    else if (f.FieldType.IsArray && Serializable(f.FieldType)) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    else if (f.FieldType.IsGenericType && Serializable(f.FieldType)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+                }
         }
 
         static bool Serializable(Type type)
