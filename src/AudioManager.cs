@@ -22,6 +22,6 @@ public class AudioManager : MonoBehaviour
         AudioSource audioSource = audioObj.GetComponent<AudioSource>();
         audioSource.clip = clip;
         audioSource.Play();
-        Destroy(audioObj, 3f);
+        Destroy(audioObj, clip.length);
     }
 }

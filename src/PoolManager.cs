@@ -54,11 +54,7 @@ public class PoolManager : MonoBehaviour
         {
             poolDic.Add(obj.name, new List<GameObject>());
         }
-        // Pushing the same object twice keeps one entry.
-        if (!poolDic[obj.name].Contains(obj))
-        {
-            poolDic[obj.name].Add(obj);
-        }
+        poolDic[obj.name].Add(obj);
     }
 
     /// <summary>

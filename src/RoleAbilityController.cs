@@ -121,10 +121,10 @@ public class RoleAbilityController : MonoBehaviour
     }
 
     /// <summary>
-    /// A new list with the same items. A list missing from the asset gives an empty one.
+    /// A new list with the same items.
     /// </summary>
     private static List<T> Copy<T>(List<T> source)
     {
-        return source == null ? new List<T>() : new List<T>(source);
+        return new List<T>(source);
     }
 }

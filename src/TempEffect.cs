@@ -42,18 +42,11 @@ public class TempEffect : MonoBehaviour
 
     /// <summary>
     /// Ends the effect. It goes back to the pool, which moves it out of the unit's effect holder,
-    /// so the effect checks stop counting it. Without a pool in the scene it is destroyed.
+    /// so the effect checks stop counting it.
     /// </summary>
     protected void DestroyTempEffect()
     {
         CancelInvoke();
-        if (PoolManager.Instance)
-        {
-            PoolManager.Instance.Pushobj(gameObject);
-        }
-        else
-        {
-            Destroy(gameObject);
-        }
+        PoolManager.Instance.Pushobj(gameObject);
     }
 }

@@ -98,7 +98,8 @@ namespace UnityEngine
     public class Sprite : Object { }
 
     /// <summary>A blank placeholder sound that carries a name.</summary>
-    public class AudioClip : Object { }
+    /// <summary>A blank placeholder clip is 0 s long.</summary>
+    public class AudioClip : Object { public float length; }
 
     public class AudioSource : Behaviour
     {
