@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -19,17 +18,6 @@ public static class Build
     }
 
     public static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
-
-    /// <summary>Sets a field by name, private [SerializeField] ones too.</summary>
-    public static void Set(object target, string field, object value)
-    {
-        for (Type t = target.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (f != null) { f.SetValue(target, value); return; }
-        }
-        throw new MissingFieldException(target.GetType().Name, field);
-    }
 
     public static GameObject UI(string name, Transform parent, float x, float y, float w, float h)
     {

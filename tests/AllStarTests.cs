@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,10 +13,11 @@ public class AllStarTests
     static MainController[] Units(string team = null) => Engine.SceneObjects
         .Select(g => g.GetComponent<MainController>()).Where(u => u != null && (team == null || u.tag == team)).ToArray();
 
+    /// <summary>The screen point that `show` gives for the team's unit.</summary>
     static string Screen(MainController u)
     {
-        Vector3 p = Camera.main.WorldToScreenPoint(u.GetComponent<Collider>().bounds.center);
-        return $"{p.x} {p.y}";
+        Match m = Regex.Match(Play.Do("show"), $@"unit {u.name} \[{u.tag}\] .* at screen \((-?\d+), (-?\d+)\)");
+        return $"{m.Groups[1].Value} {m.Groups[2].Value}";
     }
 
     static void Place(string unit, string where)

@@ -25,7 +25,7 @@ public class PVZTests
     static int Count(string list, System.Type type)
     {
         Transform t = GameObject.Find(list).transform;
-        return Enumerable.Range(0, t.childCount).Count(i => t.GetChild(i).gameObject.activeSelf && t.GetChild(i).GetComponent(type) != null);
+        return Enumerable.Range(0, t.childCount).Count(i => t.GetChild(i).gameObject.activeSelf && t.GetChild(i).gameObject.GetComponent(type) != null);
     }
 
     static bool Has(MainController u, string effect)

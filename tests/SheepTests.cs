@@ -42,7 +42,6 @@ public class SheepTests
     [Fact]
     public void PlainLevelIsClearedByTakingUncoveredCardsAndShowsTheEndText()
     {
-        Random.InitState(3);
         Play.Scene("Sheep", "0");
         Play.Do("run 0.1");
         Assert.Equal(12, Board().Count);

@@ -11,7 +11,7 @@ namespace UnityEngine.AI
     public class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;
-        public float acceleration = 8f;
+        public float acceleration;
         public float stoppingDistance;
         public bool isStopped;
         [NonSerialized] Vector3? destination;

@@ -74,7 +74,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public int sortingOrder;
-        public bool enabled = true;
         [NonSerialized] public MaterialPropertyBlock propertyBlock;
         public void SetPropertyBlock(MaterialPropertyBlock block) => propertyBlock = block;
     }
@@ -97,8 +96,7 @@ namespace UnityEngine
     /// <summary>A blank placeholder picture that carries a name.</summary>
     public class Sprite : Object { }
 
-    /// <summary>A blank placeholder sound that carries a name.</summary>
-    /// <summary>A blank placeholder clip is 0 s long.</summary>
+    /// <summary>A blank placeholder sound that carries a name; it is 0 s long.</summary>
     public class AudioClip : Object { public float length; }
 
     public class AudioSource : Behaviour
@@ -109,7 +107,7 @@ namespace UnityEngine
 
     public class Canvas : Behaviour { }
 
-    public struct LayerMask { public int value; }
+    public struct LayerMask { }
 }
 
 namespace UnityEngine.Rendering

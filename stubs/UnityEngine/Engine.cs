@@ -192,7 +192,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
@@ -200,7 +200,7 @@ namespace UnityEngine
         public Vector2 position { get; internal set; }
     }
 
-    public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space, Return, Escape }
+    public enum KeyCode { F, G, H, I, J, K, L, R, T, U }
 
     /// <summary>Touches, mouse position and keys, set by the player through Tap and HoldKey.</summary>
     public static class Input
@@ -231,15 +231,14 @@ namespace UnityEngine
         }
     }
 
-    public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+    public enum ScreenOrientation { Portrait, LandscapeLeft }
 
     public static class Screen
     {
         static ScreenOrientation current = ScreenOrientation.LandscapeLeft;
         public static ScreenOrientation orientation { get => current; set => current = value; }
-        static bool Portrait => current == ScreenOrientation.Portrait || current == ScreenOrientation.PortraitUpsideDown;
-        public static int width => Portrait ? 1080 : 1920;
-        public static int height => Portrait ? 1920 : 1080;
+        public static int width => current == ScreenOrientation.Portrait ? 1080 : 1920;
+        public static int height => current == ScreenOrientation.Portrait ? 1920 : 1080;
     }
 
     public static class Application

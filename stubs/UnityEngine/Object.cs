@@ -29,7 +29,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object o) => o is Object other ? this == other : o is null && !Alive;
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name;
 
         public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation, null);
@@ -69,27 +68,21 @@ namespace UnityEngine
         internal override bool Alive => !destroyed && gameObject != null && gameObject.Alive;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type t) => gameObject.GetComponent(t);
 
         /// <summary>Calls the named method, private ones too, on this object and each parent.</summary>
-        public void SendMessageUpwards(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void SendMessageUpwards(string methodName, SendMessageOptions options)
         {
-            bool found = false;
             for (Transform t = transform; t != null; t = t.parent)
                 foreach (var c in t.gameObject.components.ToList())
-                    found |= Engine.Call(c, methodName);
-            if (!found && options == SendMessageOptions.RequireReceiver)
-                throw new MissingMethodException("SendMessageUpwards " + methodName + " has no receiver");
+                    Engine.Call(c, methodName);
         }
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum SendMessageOptions { DontRequireReceiver }
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
-        public bool enabled { get => isEnabled; set { isEnabled = value; OnEnabledChanged(); } }
-        internal virtual void OnEnabledChanged() { }
+        public bool enabled { get; set; } = true;
         internal bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
     }
 
@@ -114,8 +107,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; private set; }
         public GameObject gameObject => this;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -302,9 +293,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field)]
     public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class)]
     public class CreateAssetMenuAttribute : Attribute

@@ -11,7 +11,6 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
         internal virtual (Vector3 min, Vector3 max) Bounds() => (transform.position, transform.position);
-        public Bounds bounds { get { var (min, max) = Bounds(); return new Bounds((min + max) / 2, max - min); } }
         internal bool Usable => Alive && enabled && gameObject.activeInHierarchy;
         internal bool HasRigidbody()
         {
@@ -38,12 +37,6 @@ namespace UnityEngine
             }
             return (min, max);
         }
-    }
-
-    public struct Bounds
-    {
-        public Vector3 center, size;
-        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
     }
 
     public class Rigidbody : Component

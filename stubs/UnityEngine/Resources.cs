@@ -217,7 +217,7 @@ namespace UnityEngine
     internal static class Prefabs
     {
         /// <summary>
-        /// Copies the tree: public and [SerializeField] fields of the scripts (all non-[NonSerialized]
+        /// Copies the tree: public fields of the scripts (all non-[NonSerialized]
         /// fields of the stand-in's own components), lists and arrays into new ones, references into
         /// the tree pointed at the copies, other references kept.
         /// </summary>
@@ -259,7 +259,7 @@ namespace UnityEngine
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.Attributes.HasFlag(FieldAttributes.NotSerialized) || f.IsInitOnly) continue;
-                    if (!engineType && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (!engineType && !f.IsPublic) continue;
                     if (t == typeof(MonoBehaviour)) continue;
                     if (!Serializable(f.FieldType)) continue;
                     f.SetValue(to, CopyValue(f.GetValue(from), map));
@@ -276,7 +276,7 @@ namespace UnityEngine
             for (Type t = c.GetType(); t != null && t.Namespace == null; t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.GetValue(c) != null || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                    if (f.GetValue(c) != null || f.IsInitOnly || !f.IsPublic) continue;
                     if (f.FieldType == typeof(string)) f.SetValue(c, "");
                     else if (f.FieldType.IsArray && Serializable(f.FieldType)) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
                     else if (f.FieldType.IsGenericType && Serializable(f.FieldType)) f.SetValue(c, Activator.CreateInstance(f.FieldType));

@@ -141,8 +141,9 @@ namespace UnityEngine.EventSystems
         public GameObject gameObject { get; set; }
     }
 
-    public interface IPointerEnterHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler { void OnPointerExit(PointerEventData eventData); }
+    /// <summary>Nothing hovers here, so the enter and exit handlers are never called.</summary>
+    public interface IPointerEnterHandler { }
+    public interface IPointerExitHandler { }
     public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
