@@ -77,6 +77,7 @@ public class AllStarTests
         Play.Do("run 0.1");
         Assert.Equal(2, Units()[0].role_level);
         Assert.Equal(Units()[0].role.role_health_init_2, Units()[0].role_health_current);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -90,6 +91,7 @@ public class AllStarTests
         Play.Do("run 0.1");
         Assert.Empty(Units());
         Assert.Equal(0, Gm.红队价格);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -106,6 +108,7 @@ public class AllStarTests
             .Select(i => popup.GetChild(i).GetChild(0).GetComponent<Text>().text));
         Play.Do("up 手枪兵");
         Assert.False(popup.gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -128,6 +131,7 @@ public class AllStarTests
         Play.Do("run 1");
         Assert.True(mine.transform.position.z < -1f, "the stick moves the unit");
         Assert.True(mine.transform.position.x - x < 0.5f);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]

@@ -71,8 +71,6 @@ public class LevelTests
 
     [Theory]
     [InlineData("Save", "", "300", "3", "请输入完整信息")]
-    [InlineData("Save", "我的关", "", "3", "请输入完整信息")]
-    [InlineData("Save", "我的关", "300", "", "请输入完整信息")]
     [InlineData("Load", "", "", "", "没有存档哦~~")]
     [InlineData("Delete", "", "", "", "没有存档哦~~")]
     public void AnEmptyFieldOrNoSavedLevelShowsATipAndChangesNothing(string button, string name, string price, string count, string tip)

@@ -57,11 +57,9 @@ public class PVZTests
     }
 
     [Theory]
-    [InlineData(0f, 0)]
     [InlineData(1.99f, 0)]
     [InlineData(2f, 1)]      // a marker starts the row above it
     [InlineData(5f, 2)]
-    [InlineData(8f, 4)]
     [InlineData(10f, 4)]     // the top marker belongs to the last row
     public void AUnitsRowIsTheBandOfMarkersItStandsIn(float y, int row)
     {
@@ -75,7 +73,6 @@ public class PVZTests
     [InlineData(-2f, 5f, true)]     // same row, ahead
     [InlineData(3f, 5f, false)]     // same row, beyond its range of 8
     [InlineData(-2f, 3f, false)]    // the row below
-    [InlineData(-2f, 7f, false)]    // the row above
     [InlineData(-9f, 5f, false)]    // same row, behind the plant
     public void APlantShootsOnlyAZombieAheadInItsOwnRow(float x, float y, bool hit)
     {

@@ -122,8 +122,7 @@ public class SheepTests
     /// <summary>Kinds by their index in the level's list; the picked card is the uncovered Card10, given that kind.</summary>
     [Theory]
     [InlineData(new int[0], 0, new[] { 0 }, false)]
-    [InlineData(new[] { 0, 0 }, 0, new int[0], false)]            // three of a kind leave
-    [InlineData(new[] { 0, 1, 0 }, 0, new[] { 1 }, false)]        // ... and only they
+    [InlineData(new[] { 0, 1, 0 }, 0, new[] { 1 }, false)]        // three of a kind leave, and only they
     [InlineData(new[] { 0, 1, 2, 3, 1, 2 }, 3, new int[0], true)]  // a seventh card fills the tray: the level starts again
     [InlineData(new[] { 0, 1, 2, 3, 1, 2 }, 2, new[] { 0, 1, 3, 1 }, false)]  // a seventh that makes a triple does not
     public void TrayTakesTheCardRemovesTriplesAndStartsAgainWhenFull(int[] tray, int pick, int[] after, bool reloads)

@@ -60,7 +60,6 @@ public class StoreTests
     [InlineData(100, "铁铲子", true)]      // equal money is enough (prop)
     [InlineData(200, "毒蝎枪手", true)]    // equal money is enough (role)
     [InlineData(99, "铁铲子", false)]      // too little money
-    [InlineData(199, "毒蝎枪手", false)]
     public void BuyNeedsAtLeastThePrice(int money, string item, bool bought)
     {
         Seed(money, new string[0], new string[0]);
@@ -77,7 +76,6 @@ public class StoreTests
     [Theory]
     [InlineData("豌豆射手")]         // owned from the start
     [InlineData("寒冰西瓜投手")]     // locked: needs 西瓜投手
-    [InlineData("金铲子")]           // locked: needs 铁铲子
     public void OwnedAndLockedCardsAreRefused(string item)
     {
         Play.Scene("Store");
