@@ -67,8 +67,8 @@ namespace UnityEngine
             if (c is MonoBehaviour) Call(c, "Awake");
         }
 
-        /// <summary>Calls a method with no parameters by name, private ones too. False if there is none.</summary>
-        internal static bool Call(object target, string name, params object[] args)
+        /// <summary>Calls a method with no parameters by name, private ones too, where there is one.</summary>
+        internal static void Call(object target, string name, params object[] args)
         {
             Type type = target.GetType();
             if (!methods.TryGetValue((type, name), out MethodInfo m))
@@ -78,10 +78,9 @@ namespace UnityEngine
                         .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
                 methods[(type, name)] = m;
             }
-            if (m == null) return false;
+            if (m == null) return;
             try { m.Invoke(target, args); }
             catch (TargetInvocationException e) { Report(e.InnerException); }
-            return true;
         }
 
         static readonly HashSet<string> reported = new HashSet<string>();
