@@ -30,10 +30,10 @@ public class MoveTest : MonoBehaviour
             return;
         }
         // Speed is scaled by flySpeed. With the defaults of 20 and 100, progress reaches 1 after 5
-        // s.
+        // s. It stops at 1, so a long frame lands on the end instead of past it.
         jumpTimer += Time.deltaTime * flySpeed;   //持续时间
 
-        float progress = jumpTimer / jumpTime;  //进度
+        float progress = Mathf.Min(jumpTimer / jumpTime, 1f);  //进度
         // arc = t·(1 − t/T) makes a parabola that is zero at both ends and peaks at T/4 halfway,
         // which is 25 units for T 100.
         float arc = jumpTimer- jumpTimer * progress;
