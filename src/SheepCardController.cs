@@ -163,7 +163,6 @@ public class SheepCardController : MonoBehaviour
             {
                 img.SetActive(true);
                 turnAround = false;
-                angle = 0f;
                 // A card draws its new kind only after a full turn, so the swap happens while the
                 // image is hidden.
                 GetCard();
@@ -173,6 +172,7 @@ public class SheepCardController : MonoBehaviour
                 // this count reaches the number of cards left.
                 SheepMapController.Instance.finishNum++;
                 this.transform.RotateAround(center.transform.position, new Vector3(0, 0, 1f), 360 - angle);
+                angle = 0f;
             }
         }
     }
