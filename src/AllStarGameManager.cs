@@ -438,13 +438,12 @@ public class AllStarGameManager : MonoBehaviour
         }
         levelTest.RoleNameList.Clear();
         levelTest.Pos.Clear();
-        // Only blue units are recorded. The name and limits are set inside the loop, so with no
-        // blue units they keep their previous values.
+        // Only blue units are recorded; the name and limits are set even when there are none.
+        levelTest.levelName = LevelName.text;
+        levelTest.MaxPrice = int.Parse(MaxPrice.text);
+        levelTest.MaxRoleNum = int.Parse(MaxRoleNum.text);
         for (int i = 0; i < 蓝队数组.Length; i++)
         {
-            levelTest.levelName = LevelName.text;
-            levelTest.MaxPrice = int.Parse(MaxPrice.text);
-            levelTest.MaxRoleNum = int.Parse(MaxRoleNum.text);
             levelTest.RoleNameList.Add(蓝队数组[i].GetComponent<MainController>().role.name);
             levelTest.Pos.Add(蓝队数组[i].transform.position);
         }

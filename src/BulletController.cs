@@ -71,6 +71,7 @@ public class BulletController : MonoBehaviour
 
     public virtual void Start()
     {
+        坐标偏移 = new Vector3(0, 1, 0);
         // Only "全战" aims at a target. "PVZ" flies right along the lane. Any other mode sets
         // neither.
         string text = MenuController.Instance.GameMode;
@@ -93,7 +94,6 @@ public class BulletController : MonoBehaviour
         子弹发射坐标 = this.transform.position;
         击中 = false;
         攻击范围 = 2;
-        坐标偏移 = new Vector3(0, 1, 0);
         //获取动画
         anim = gameObject.transform.GetChild(0).GetComponent<Animator>();
         击中 = false;
@@ -224,6 +224,7 @@ public class BulletController : MonoBehaviour
                 {
                     for (int i = 0; i < 目标数组.Length; i++)
                     {
+                        float 伤害值 = role_attack_current;
                         //目标闪避
                         if (UnityEngine.Random.Range(0f, 1f) < 目标数组[i].GetComponent<MainController>().role_miss_current)
                         {
@@ -233,17 +234,15 @@ public class BulletController : MonoBehaviour
                             {
                                 if (目标数组[i].GetComponent<MainController>().role_health_current > 0 && 目标数组[i].GetComponent<MainController>().role_armor_current > 0 && 目标数组[i].GetComponent<MainController>().role_has_armor)
                                 {
-                                    // The clamped value is written back into role_attack_current,
-                                    // so later targets in this loop get at most this amount. For
-                                    // example, if the first target has 3 armour, the others take
-                                    // at most 3.
-                                    role_attack_current = Mathf.Min(目标数组[i].GetComponent<MainController>().role_armor_current, role_attack_current);
-                                    目标数组[i].GetComponent<MainController>().role_armor_current -= role_attack_current;
+                                    // Each target's damage is clamped on its own, so a target with
+                                    // little armour left does not lower the damage of the others.
+                                    伤害值 = Mathf.Min(目标数组[i].GetComponent<MainController>().role_armor_current, 伤害值);
+                                    目标数组[i].GetComponent<MainController>().role_armor_current -= 伤害值;
                                 }
                                 else if (目标数组[i].GetComponent<MainController>().role_health_current > 0)
                                 {
-                                    role_attack_current = Mathf.Min(目标数组[i].GetComponent<MainController>().role_health_current, role_attack_current);
-                                    目标数组[i].GetComponent<MainController>().role_health_current -= role_attack_current;
+                                    伤害值 = Mathf.Min(目标数组[i].GetComponent<MainController>().role_health_current, 伤害值);
+                                    目标数组[i].GetComponent<MainController>().role_health_current -= 伤害值;
                                     //判断击杀情况
                                     if (攻击者)
                                     {
@@ -255,7 +254,7 @@ public class BulletController : MonoBehaviour
                             switch (MenuController.Instance.GameMode)
                             {
                                 case "全战":
-                                    子弹伤害文字(目标数组[i], role_attack_current, 攻击范围, false, 击退力);
+                                    子弹伤害文字(目标数组[i], 伤害值, 攻击范围, false, 击退力);
                                     break;
                                 // In PVZ, area hits show no floating text.
                                 case "PVZ":
@@ -431,9 +430,8 @@ public class BulletController : MonoBehaviour
                     {
                         if (role_attack_current != 0.1f)
                         {
-                            // A unit with role_has_armor is skipped. The health test is written
-                            // twice and only matters together with the armour flag.
-                            if (!(目标数组[i].GetComponent<MainController>().role_health_current > 0 && 目标数组[i].GetComponent<MainController>().role_health_current > 0 && 目标数组[i].GetComponent<MainController>().role_has_armor))
+                            // A unit with role_has_armor is skipped while its armour lasts.
+                            if (!(目标数组[i].GetComponent<MainController>().role_health_current > 0 && 目标数组[i].GetComponent<MainController>().role_armor_current > 0 && 目标数组[i].GetComponent<MainController>().role_has_armor))
                             {
                                 if (目标数组[i].GetComponent<MainController>().role_health_current > 0)
                                 {
@@ -675,10 +673,17 @@ public class BulletController : MonoBehaviour
                     // still passes knockback.
                     子弹伤害文字(PVZ临时目标, 0.1f, 攻击范围, false, 击退力);
 
-                    anim.SetTrigger("hit");
-                    // This returns the bullet to the pool after the hit animation. anim is used
-                    // without a null check here.
-                    Invoke("DestroyBullet", 0.5f);
+                    // This returns the bullet to the pool after the hit animation, or at once
+                    // without an animator.
+                    if (anim)
+                    {
+                        anim.SetTrigger("hit");
+                        Invoke("DestroyBullet", 0.5f);
+                    }
+                    else
+                    {
+                        DestroyBullet();
+                    }
                 }
             }
         }//进入触发器结束
@@ -737,8 +742,15 @@ public class BulletController : MonoBehaviour
                     //生成特效
                     生成特效(PVZ临时目标, 持续时长, 特效预制体, 3);
 
-                    anim.SetTrigger("hit");
-                    Invoke("DestroyBullet", 0.5f);
+                    if (anim)
+                    {
+                        anim.SetTrigger("hit");
+                        Invoke("DestroyBullet", 0.5f);
+                    }
+                    else
+                    {
+                        DestroyBullet();
+                    }
                 }
             }
         }//进入触发器结束
@@ -965,9 +977,10 @@ public class BulletController : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         // Any unit that is not on the shooter's team, not a shield, alive and in the same row
-        // becomes the lane target.
+        // becomes the lane target. In the full battle only the shot's own target counts.
         if (other.tag != 友方队名
             && other.tag != "盾"
+            && (MenuController.Instance.GameMode == "PVZ" || other.gameObject == 目标)
             && other.GetComponent<MainController>().所在行 == 所在行
             && other.GetComponent<MainController>().role_health_current > 0)
         {

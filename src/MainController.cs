@@ -293,11 +293,8 @@ public class MainController : RoleAbilityController
     
     private void 通用Update()
     {
-        // die is only set below zero, so a character at exactly 0 health is not marked dead here.
-        if (role_health_current < 0)
-        {
-            die = true;
-        }
+        // die follows health, so a character at 0 health is marked dead and one that revived is not.
+        die = role_health_current <= 0;
         计时器();
     }
     
@@ -1513,13 +1510,13 @@ public class MainController : RoleAbilityController
                     // Armour takes the burn first, with no overflow into health.
                     if (role_health_current > 0 && role_armor_current > 0 && role_has_armor)
                     {
-                        role_armor_current -= 火焰伤害;
                         火焰伤害临时数值 = Mathf.Min(role_armor_current, 火焰伤害);
+                        role_armor_current -= 火焰伤害;
                     }
                     else if (role_health_current > 0)
                     {
-                        role_health_current -= 火焰伤害;
                         火焰伤害临时数值 = Mathf.Min(role_health_current, 火焰伤害);
+                        role_health_current -= 火焰伤害;
                     }
                     伤害反馈(创建者, 火焰伤害临时数值);
                     伤害文字(gameObject, 火焰伤害临时数值, 0, false, 0);
@@ -1615,10 +1612,10 @@ public class MainController : RoleAbilityController
                 mpb.SetFloat("_ThresholdEnd", 1);
                 break;
             case 2:
-                mpb.SetColor("_OutlineColor", new Color(128, 0, 128));
+                mpb.SetColor("_OutlineColor", new Color(0.5f, 0, 0.5f));
                 break;
             case 3:
-                mpb.SetColor("_OutlineColor", new Color(255, 128, 0));
+                mpb.SetColor("_OutlineColor", new Color(1, 0.5f, 0));
                 break;
         }
         return mpb;
@@ -1998,7 +1995,7 @@ public class MainController : RoleAbilityController
             {
                 if (影响数组[i])
                 {
-                    if (影响数组[i].GetComponent<MainController>().role_health_current > 0 && 影响数组[i] != gameObject)
+                    if (影响数组[i].GetComponent<MainController>().role_health_current > 0 && !影响数组[i].GetComponent<MainController>().is飞行系 && 影响数组[i] != gameObject)
                     {
                         //判断是否需要
                         if (!need面向 || ((影响数组[i].transform.position.x >= transform.position.x && 朝向 == 1) || (影响数组[i].transform.position.x < transform.position.x && 朝向 == -1)))
@@ -2270,8 +2267,7 @@ public class MainController : RoleAbilityController
     {
         List<GameObject> result = new List<GameObject>();
         Dictionary<GameObject, float> nearObj = new Dictionary<GameObject, float>();
-        // The dictionary only ever holds the main target, so its count stays 1. Any n of 2 or more
-        // lets every match through, and an n of 1 or less returns an empty list.
+        // At most n matches are taken, in the array's order.
         nearObj.Add(目标, 0);
         if (影响数组.Length != 0)
         {
@@ -2285,7 +2281,7 @@ public class MainController : RoleAbilityController
                         float distance = (目标.transform.position - 影响数组[i].transform.position).sqrMagnitude;
                         // 临时攻击范围 is compared against squared distance, so callers must pass the
                         // squared radius. A radius of 3 needs 9.
-                        if (distance < 临时攻击范围 && nearObj.Count < n)
+                        if (distance < 临时攻击范围 && result.Count < n)
                         {
                             result.Add(影响数组[i]);
                         }
@@ -3013,15 +3009,14 @@ public class MainController : RoleAbilityController
         for (int i = 0; i < 召唤临时目标.Length; i++)
         {
             float 血量临时变量 = 0;
-            // An out-of-range or invulnerable target returns from the whole method, so targets
-            // later in the array are not processed for this attack.
+            // An out-of-range or invulnerable target is skipped; the others are still processed.
             if (!技能距离判断(召唤临时目标[i], 0, role_skill_dis_current))
             {
-                return;
+                continue;
             }
             if (召唤临时目标[i].GetComponent<MainController>().无敌状态)
             {
-                return;
+                continue;
             }
             // Flying characters and the caster are never hit by the ground area attack.
             if (!召唤临时目标[i].GetComponent<MainController>().is飞行系 && 召唤临时目标[i] != gameObject)
@@ -3039,9 +3034,7 @@ public class MainController : RoleAbilityController
                         {
                             血量临时变量 = Mathf.Min(召唤临时目标[i].GetComponent<MainController>().role_health_current, role_attack_current);
                             召唤临时目标[i].GetComponent<MainController>().role_health_current -= 血量临时变量;
-                            // The kill check is made against the main target, not the character
-                            // whose health just dropped.
-                            判断击杀(目标);
+                            判断击杀(召唤临时目标[i]);
                         }
                         伤害文字(召唤临时目标[i], role_attack_current, role_skill_dis_current, false, 击退力);
                     }
@@ -3052,11 +3045,9 @@ public class MainController : RoleAbilityController
                 }
                 else
                 {
-                    role_attack_current = 0;
-                    击退力 = 0;
                     // On a miss the text receives 血量临时变量, which is still 0 at this point, so MISS
-                    // is shown.
-                    伤害文字(召唤临时目标[i], 血量临时变量, role_skill_dis_current, false, 击退力);
+                    // is shown, with no push. The attack and push stay for the other targets.
+                    伤害文字(召唤临时目标[i], 血量临时变量, role_skill_dis_current, false, 0);
                 }
             }
         }
@@ -3086,11 +3077,11 @@ public class MainController : RoleAbilityController
             float 血量临时变量 = 0;
             if (!技能距离判断(召唤临时目标[i], 0, role_skill_dis_current))
             {
-                return;
+                continue;
             }
             if (召唤临时目标[i].GetComponent<MainController>().无敌状态)
             {
-                return;
+                continue;
             }
             // The anti-air variant also hits flying characters and skips only the caster.
             if (召唤临时目标[i] != gameObject)
@@ -3108,7 +3099,7 @@ public class MainController : RoleAbilityController
                         {
                             血量临时变量 = Mathf.Min(召唤临时目标[i].GetComponent<MainController>().role_health_current, role_attack_current);
                             召唤临时目标[i].GetComponent<MainController>().role_health_current -= 血量临时变量;
-                            判断击杀(目标);
+                            判断击杀(召唤临时目标[i]);
                         }
                         伤害文字(召唤临时目标[i], role_attack_current, role_skill_dis_current, false, 击退力);
                     }
@@ -3119,9 +3110,7 @@ public class MainController : RoleAbilityController
                 }
                 else
                 {
-                    role_attack_current = 0;
-                    击退力 = 0;
-                    伤害文字(召唤临时目标[i], 血量临时变量, role_skill_dis_current, false, 击退力);
+                    伤害文字(召唤临时目标[i], 血量临时变量, role_skill_dis_current, false, 0);
                 }
             }
         }
@@ -3151,11 +3140,11 @@ public class MainController : RoleAbilityController
             float 血量临时变量 = 0;
             if (!技能距离判断(召唤临时目标[i], 0, role_skill_dis_current))
             {
-                return;
+                continue;
             }
             if (召唤临时目标[i].GetComponent<MainController>().无敌状态)
             {
-                return;
+                continue;
             }
             if (召唤临时目标[i] != gameObject)
             {
@@ -3175,9 +3164,7 @@ public class MainController : RoleAbilityController
                 }
                 else
                 {
-                    role_attack_current = 0;
-                    击退力 = 0;
-                    伤害文字(召唤临时目标[i], 血量临时变量, role_skill_dis_current, false, 击退力);
+                    伤害文字(召唤临时目标[i], 血量临时变量, role_skill_dis_current, false, 0);
                 }
             }
         }
@@ -3458,15 +3445,14 @@ public class MainController : RoleAbilityController
         召唤临时目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
         for (int i = 0; i < 召唤临时目标.Length; i++)
         {
-            // The first dead or heal-blocked target in range ends the loop, so characters after it
-            // get no healing.
+            // A dead or heal-blocked target in range is skipped; the others are still healed.
             if (召唤临时目标[i].GetComponent<MainController>().die)
             {
-                return;
+                continue;
             }
             if (召唤临时目标[i].GetComponent<MainController>().禁疗状态)
             {
-                return;
+                continue;
             }
             float 血量临时变量 = 召唤临时目标[i].GetComponent<MainController>().role_health_init - 召唤临时目标[i].GetComponent<MainController>().role_health_current;
             if (血量临时变量 >= 回复血量)
@@ -3521,10 +3507,10 @@ public class MainController : RoleAbilityController
         召唤临时目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
         for (int i = 0; i < 召唤临时目标.Length; i++)
         {
-            // The armour version stops at the first dead target in the same way.
+            // The armour version skips a dead target in the same way.
             if (召唤临时目标[i].GetComponent<MainController>().die)
             {
-                return;
+                continue;
             }
             float 护甲临时变量 = 召唤临时目标[i].GetComponent<MainController>().role_armor_init - 召唤临时目标[i].GetComponent<MainController>().role_armor_current;
             if (护甲临时变量 >= 回复护甲)
@@ -3943,11 +3929,10 @@ public class MainController : RoleAbilityController
         召唤临时目标 = PVZ找到范围内的角色(目标, 影响数组, role_skill_dis_current, 是否360, 是否跨行, 向左);
         for (int i = 0; i < 召唤临时目标.Length; i++)
         {
-            // An invulnerable target ends the whole loop, so characters after it in the array are
-            // not hit.
+            // An invulnerable target is skipped; the characters after it are still hit.
             if (召唤临时目标[i].GetComponent<MainController>().无敌状态)
             {
-                return;
+                continue;
             }
             if (!召唤临时目标[i].GetComponent<MainController>().is飞行系)
             {
@@ -4002,7 +3987,7 @@ public class MainController : RoleAbilityController
         {
             if (召唤临时目标[i].GetComponent<MainController>().无敌状态)
             {
-                return;
+                continue;
             }
             if (UnityEngine.Random.Range(0f, 1f) < 召唤临时目标[i].GetComponent<MainController>().role_miss_current)
             {

@@ -70,11 +70,20 @@ public class OnlineBili : MonoBehaviour
             req.DisConnect();
         }
         req = null;
-        // Awaiting lets another call replace req in between; the callback is attached only to the
-        // request this call received.
-        req = await BiliBiliLive.Connect(RoomID);
+        // Awaiting lets another switch happen in between: a connection made meanwhile is let go,
+        // and so is this one once the toggle is off.
+        IBiliBiliLiveRequest 新连接 = await BiliBiliLive.Connect(RoomID);
+        if (req != null)
+        {
+            req.DisConnect();
+        }
+        req = 新连接;
 
         req.OnDanmuCallBack += GetDanmu;
+        if (!GameObject.Find("ConnectBili").gameObject.GetComponent<Toggle>().isOn)
+        {
+            CloseConnect();
+        }
     }
 
     public void CloseConnect()
@@ -88,7 +97,7 @@ public class OnlineBili : MonoBehaviour
 
     private void PlaceRole(string roleName)
     {
-        // Chat units always appear at x = 10, the blue side, but their price is added to the red
+        // Chat units always appear at x = 10, the blue side, and their price is added to the blue
         // total.
         Vector3 posB = new Vector3(10, 0, 0);
         GameObject curPrefab = AllStarGameManager.Instance.RolePrefabList(roleName);
@@ -97,7 +106,7 @@ public class OnlineBili : MonoBehaviour
             // Chat messages place nothing before the game starts.
             if (MenuController.Instance.StartGameBool)
             {
-                AllStarGameManager.Instance.红队价格 = AllStarGameManager.Instance.红队价格 + curPrefab.GetComponent<MainController>().role.价格;
+                AllStarGameManager.Instance.蓝队价格 = AllStarGameManager.Instance.蓝队价格 + curPrefab.GetComponent<MainController>().role.价格;
                 GameObject 克隆 = Instantiate(curPrefab, posB, new Quaternion(0, 0, 0, 0), AllStarGameManager.Instance.Role.transform);
                 克隆.name = curPrefab.name;
             }

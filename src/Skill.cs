@@ -1,7 +1,8 @@
 using UnityEngine;
 /// <summary>
 /// Each trigger method forwards to a named skill method up the hierarchy. DontRequireReceiver means
-/// a parent without that method does nothing and raises no error.
+/// a parent without that method does nothing and raises no error. 触发亡语 starts at the parent, as
+/// the unit's handler has its name and this object would otherwise receive its own message.
 /// </summary>
 public class Skill : MonoBehaviour
 {
@@ -44,6 +45,6 @@ public class Skill : MonoBehaviour
 
     private void 触发亡语()
     {
-        SendMessageUpwards("触发亡语", SendMessageOptions.DontRequireReceiver);
+        transform.parent.SendMessageUpwards("触发亡语", SendMessageOptions.DontRequireReceiver);
     }
 }

@@ -54,7 +54,7 @@ public class 马丁 : MainController
             // Moves even when the target is dead, using the largest skill range.
             if (目标)
             {
-                移动至角色(本轮是否执行了动作, 目标.transform.position, FindListMax(role_skill_dis_current), role_miss_current);
+                移动至角色(本轮是否执行了动作, 目标.transform.position, FindListMax(role_skill_dis_current), role_speed_current);
             }
         }
     }

@@ -96,6 +96,7 @@ public class 骷髅勇士 : MainController {
     void 复活()
     {
         role_health_current = role_health_init;
+        role_armor_current = role_armor_init;
         anim.SetTrigger("复活");
         anim.SetBool("die", false);
         // dying stays set through the revive animation. A hit in that window cannot take a second

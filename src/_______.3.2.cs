@@ -128,11 +128,20 @@ public class 黑人抬馆_领队 : MainController
         {
             case "全战":
                 {
-                    // Checked again because the array dates from the last 攻击 call.
+                    // Checked again because the array dates from the last 攻击 call: members that
+                    // died since then do not count, and with fewer than four alive nobody is killed.
                     if (黑人抬馆_队员_数组 == null || 黑人抬馆_队员_数组.Length < 4)
                         return;
 
                     int count = 0;
+                    for (int i = 0; i < 黑人抬馆_队员_数组.Length; i++)
+                    {
+                        if (!黑人抬馆_队员_数组[i].GetComponent<MainController>().isDead)
+                            count++;
+                    }
+                    if (count < 4)
+                        return;
+                    count = 0;
                     for (int i = 0; i < 黑人抬馆_队员_数组.Length; i++)
                     {
                         // Kills only members not already dead, and at most four, even when more

@@ -26,6 +26,9 @@ public class AllStarTests
         Play.Do("tap " + where);
     }
 
+    static void Call(object on, string method, params object[] args) => on.GetType()
+        .GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(on, args);
+
     [Fact]
     public void TwoPlacedTeamsFightUntilOneIsGone()
     {
@@ -181,5 +184,100 @@ public class AllStarTests
         target.role_miss_current = 0;                        // never hit
         hit.Invoke(attacker, new object[] { target.gameObject, 3f, 5f, 0f });
         Assert.Equal(health - 3, target.role_health_current);
+    }
+
+    [Fact]
+    public void AnAreaAttackGoesOnPastADodgeAndAnInvulnerableTargetAndCreditsEachKill()
+    {
+        Play.Scene("AllStar");
+        Place("铁傀儡", "700 540");
+        foreach (string at in new[] { "1100 540", "1150 620", "1100 460", "1200 540" }) Place("手枪兵", at);
+        Play.Do("run 0.1");
+        MainController golem = Units("红队")[0];
+        MainController[] blue = Units("蓝队");
+        blue[0].role_miss_current = 0;                                    // dodges
+        typeof(MainController).GetField("无敌状态", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(blue[1], true);
+        blue[2].role_health_current = 1;
+        float health = blue[3].role_health_current;
+        Call(golem, "普通AOE攻击", blue[0].gameObject, blue.Select(u => u.gameObject).ToArray(), 5f, 20f, true, 0f);
+        Assert.Equal(blue[1].role_health_init, blue[1].role_health_current);
+        Assert.Equal(0, blue[2].role_health_current);
+        Assert.Same(golem.gameObject, blue[2].击杀者);                   // the kill is the one that fell
+        Assert.Equal(health - 5, blue[3].role_health_current);
+    }
+
+    [Fact]
+    public void AGroupHealPassesOverADeadAllyAndHealsTheRest()
+    {
+        Play.Scene("AllStar");
+        foreach (string at in new[] { "500 540", "550 620", "600 460" }) Place("手枪兵", at);
+        MainController[] red = Units("红队");
+        red[1].role_health_current = 0;
+        red[2].role_health_current -= 10;
+        Play.Do("run 0.1");
+        Call(red[0], "恢复周围所有队友血量", red[0].gameObject, red.Select(u => u.gameObject).ToArray(), 20f, 5f);
+        Assert.Equal(0, red[1].role_health_current);                     // dead: not healed back
+        Assert.Equal(red[2].role_health_init - 5, red[2].role_health_current);
+    }
+
+    [Fact]
+    public void AnAreaShotDamagesEachTargetByItsOwnArmour()
+    {
+        Play.Scene("AllStar");
+        Place("手枪兵", "600 540");
+        Place("锤兵", "1100 540");
+        Place("手枪兵", "1150 600");
+        Play.Do("run 0.1");
+        MainController shooter = Units("红队")[0], armoured = Units("蓝队").First(u => u.name == "锤兵"), plain = Units("蓝队").First(u => u.name == "手枪兵");
+        armoured.role_armor_current = 1;
+        float health = plain.role_health_current;
+        Call(shooter, "爆炸子弹攻击", Resources.Load<GameObject>("Bullet/爆炸子弹"), armoured.gameObject, 6f, 30f, 0f, shooter.gameObject, 10f,
+            new[] { armoured.gameObject, plain.gameObject });
+        Play.Do("run 2");
+        Assert.Equal(0, armoured.role_armor_current);
+        Assert.Equal(health - 6, plain.role_health_current);
+    }
+
+    [Fact]
+    public void AStraightShotPassesThroughAnEnemyThatIsNotItsTarget()
+    {
+        Play.Scene("AllStar");
+        Place("手枪兵", "500 540");
+        Place("手枪兵", "1100 540");
+        Place("锤兵", "1600 540");
+        Play.Do("run 0.1");
+        MainController shooter = Units("红队")[0], target = Units("蓝队").First(u => u.name == "锤兵");
+        float armour = target.role_armor_current;
+        Call(shooter, "普通子弹攻击", Resources.Load<GameObject>("Bullet/普通子弹"), target.gameObject, 2f, 10f, 0f, shooter.gameObject);
+        Play.Do("run 1.5");                                               // through the nearer enemy
+        Assert.Equal(armour, target.role_armor_current);
+        Play.Do("run 1");
+        Assert.Equal(armour - 2, target.role_armor_current);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TheLeaderSacrificesNobodyWhenOneOfTheFourIsAlreadyDead()
+    {
+        Play.Scene("AllStar");
+        Place("黑人抬馆_领队", "500 540");
+        foreach (string at in new[] { "550 620", "600 460", "450 620", "450 460" }) Place("黑人抬馆_队员", at);
+        Play.Do("run 0.1");
+        var leader = (黑人抬馆_领队)Units().First(u => u is 黑人抬馆_领队);
+        leader.黑人抬馆_队员_数组 = Units().Where(u => u.name == "黑人抬馆_队员").Select(u => u.gameObject).ToArray();
+        leader.黑人抬馆_队员_数组[0].GetComponent<MainController>().isDead = true;
+        leader.技能3攻击();
+        Assert.All(leader.黑人抬馆_队员_数组.Skip(1), m => Assert.False(m.GetComponent<MainController>().isDead));
+        Assert.DoesNotContain(Units(), u => u.name == "黑人抬馆_多人");
+    }
+
+    [Fact]
+    public void TheDeathAnimationEventReachesTheUnit()
+    {
+        Play.Scene("AllStar");
+        Place("骷髅勇士", "500 540");
+        Play.Do("run 0.1");
+        Call(Units()[0].transform.GetChild(0).GetChild(0).GetComponent<Skill>(), "触发亡语");
+        Assert.Empty(Engine.Errors);
     }
 }

@@ -25,7 +25,7 @@ public class ChatTests
         MainController pea = Assert.Single(Units("蓝队"));
         Assert.Equal("豌豆射手", pea.name);
         Assert.Equal(new Vector3(10, 0, 0), pea.transform.position);
-        Assert.Equal(100 + 80, AllStarGameManager.Instance.红队价格);
+        Assert.Equal((100, 80), (AllStarGameManager.Instance.红队价格, AllStarGameManager.Instance.蓝队价格));
 
         Play.Do("run 6");                  // it fights
         MainController gunner = Assert.Single(Units("红队"));

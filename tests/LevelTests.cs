@@ -69,6 +69,26 @@ public class LevelTests
         Assert.Empty(Engine.Errors);
     }
 
+    [Fact]
+    public void ALevelSavedWithNoBlueUnitsKeepsItsOwnNameAndLimits()
+    {
+        Play.Scene("AllStar");
+        Place("土匪", 5, 0);
+        Play.Do("click 关卡管理");
+        Fill("甲", "300", "3");
+        Play.Do("click Save");
+        Play.Do("click 删除按钮");
+        Tap(Units("蓝队")[0].transform.position);
+        Play.Do("run 0.1");
+        Play.Do("click 关卡管理");
+        Fill("乙", "200", "2");
+        Play.Do("click Save");
+        Assert.Equal(new[] { "甲", "乙" }, Listed());
+        Assert.Single(ES3.Load<AllStarLevel>("甲", SaveFile).RoleNameList);
+        AllStarLevel empty = ES3.Load<AllStarLevel>("乙", SaveFile);
+        Assert.Equal((200, 2, 0), (empty.MaxPrice, empty.MaxRoleNum, empty.RoleNameList.Count));
+    }
+
     [Theory]
     [InlineData("Save", "", "300", "3", "请输入完整信息")]
     [InlineData("Load", "", "", "", "没有存档哦~~")]

@@ -89,6 +89,20 @@ public class SheepTests
     }
 
     [Fact]
+    public void AShapeShifterWalksToTheZombiesAtItsOwnSpeed()
+    {
+        Play.Scene("Sheep", "1");
+        Play.Do("run 0.1");
+        Tap(Board().First(c => !c.Covered));
+        Play.Do("run 0.1");
+        GameObject shifter = Object.Instantiate(Resources.Load<GameObject>("Prefabs/马丁"), new Vector3(-5, -6, 2), new Quaternion(0, 0, 0, 0), GameObject.Find("Role").transform);
+        Play.Do("run 1.6");                                               // the first zombie is out
+        float x = shifter.transform.position.x;
+        Play.Do("run 0.5");
+        Assert.True(shifter.transform.position.x - x > 1, "moved " + (shifter.transform.position.x - x));
+    }
+
+    [Fact]
     public void LevelDropdownReloadsAtTheChosenLevel()
     {
         Play.Scene("Sheep", "0");
