@@ -4055,7 +4055,7 @@ public class MainController : RoleAbilityController
 
     private int FindChild(GameObject 目标, string 名称)
     {
-        int t = 0;
+        int count = 0;
         // A character with no effects returns 0 before looping. The count lets several copies of
         // the same effect be detected.
         if (目标.transform.GetChild(0).GetChild(1).childCount == 0)
@@ -4066,15 +4066,15 @@ public class MainController : RoleAbilityController
         {
             if (目标.transform.GetChild(0).GetChild(1).GetChild(i) && 目标.transform.GetChild(0).GetChild(1).GetChild(i).name == 名称)
             {
-                t = t + 1;
+                count = count + 1;
             }
         }
-        return t;
+        return count;
     }
     
     private int FindChildWithFather(GameObject 目标, string 名称, GameObject 创建者)
     {
-        int t = 0;
+        int count = 0;
         if (目标.transform.GetChild(0).GetChild(1).childCount == 0)
         {
             return 0;
@@ -4085,10 +4085,10 @@ public class MainController : RoleAbilityController
             // child with this name needs that component.
             if (目标.transform.GetChild(0).GetChild(1).GetChild(i) && 目标.transform.GetChild(0).GetChild(1).GetChild(i).name == 名称 && 目标.transform.GetChild(0).GetChild(1).GetChild(i).GetComponent<TempEffect>().创建者 == 创建者)
             {
-                t = t + 1;
+                count = count + 1;
             }
         }
-        return t;
+        return count;
     }
 
     /// <summary>
