@@ -2227,7 +2227,7 @@ public class MainController : RoleAbilityController
         if (影响数组.Length != 0 && 目标)
         {
             Vector3 forward = 目标.transform.position - transform.position;
-            float forward__Mag = forward.magnitude;
+            float forwardMagnitude = forward.magnitude;
             GameObject[] result = new GameObject[0];
             int j = 0;
             for (int i = 0; i < 影响数组.Length; i++)
@@ -2240,7 +2240,7 @@ public class MainController : RoleAbilityController
                     // the direction to each candidate. A value of 0 or more means within 90
                     // degrees. A candidate at the caster's own position divides by zero, gives NaN
                     // and is only kept when 是否360 is set.
-                    float 点积判定数值 = (forward.x * position.x + forward.y * position.y + forward.z * position.z) / (forward__Mag * magnitude);
+                    float 点积判定数值 = (forward.x * position.x + forward.y * position.y + forward.z * position.z) / (forwardMagnitude * magnitude);
                     //距离内且不超过90度临时数组加一
                     if (magnitude < role_skill_dis_current)
                     {
@@ -2307,7 +2307,7 @@ public class MainController : RoleAbilityController
         if (影响数组.Length != 0 && 目标)
         {
             Vector3 forward = 目标.transform.position - transform.position;
-            float forward__Mag = forward.magnitude;
+            float forwardMagnitude = forward.magnitude;
             GameObject[] result = new GameObject[0];
             int j = 0;
             for (int i = 0; i < 影响数组.Length; i++)
@@ -2316,7 +2316,7 @@ public class MainController : RoleAbilityController
                 {
                     Vector3 position = 影响数组[i].transform.position - transform.position;
                     float magnitude = position.magnitude;
-                    float 点积判定数值 = (forward.x * position.x + forward.y * position.y + forward.z * position.z) / (forward__Mag * magnitude);
+                    float 点积判定数值 = (forward.x * position.x + forward.y * position.y + forward.z * position.z) / (forwardMagnitude * magnitude);
                     //距离内且不超过90度临时数组加一
                     if (magnitude < role_skill_dis_current)
                     {
@@ -3777,7 +3777,7 @@ public class MainController : RoleAbilityController
         if (影响数组.Length != 0 && 目标)
         {
             Vector3 forward = 目标.transform.position - transform.position;
-            float forward__Mag = forward.magnitude;
+            float forwardMagnitude = forward.magnitude;
             GameObject[] result = new GameObject[0];
             int j = 0;
             for (int i = 0; i < 影响数组.Length; i++)
