@@ -2137,10 +2137,10 @@ public class MainController : RoleAbilityController
                             // The value ranked here is the candidate's health, not its distance.
                             // The starting value of 99999 means characters above that health are
                             // never picked.
-                            float distance = 影响数组[i].GetComponent<MainController>().role_health_current;
-                            if (min > distance)
+                            float health = 影响数组[i].GetComponent<MainController>().role_health_current;
+                            if (min > health)
                             {
-                                min = distance;
+                                min = health;
                                 result = 影响数组[i];
                             }
                         }
