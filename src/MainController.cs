@@ -2134,7 +2134,6 @@ public class MainController : RoleAbilityController
                         //判断是否需要
                         if (!need面向 || ((影响数组[i].transform.position.x >= transform.position.x && 朝向 == 1) || (影响数组[i].transform.position.x < transform.position.x && 朝向 == -1)))
                         {
-                            // The value ranked here is the candidate's health, not its distance.
                             // The starting value of 99999 means characters above that health are
                             // never picked.
                             float health = 影响数组[i].GetComponent<MainController>().role_health_current;
