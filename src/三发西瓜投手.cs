@@ -66,7 +66,7 @@ public class 三发西瓜投手 : MainController
         }
     }
     /// <summary>
-    /// In 全战 it uses range 1 with "CanMove".
+    /// In 全战 it uses one skill with "CanMove".
     /// </summary>
     public override void 攻击()//不删
     {

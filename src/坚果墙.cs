@@ -72,7 +72,7 @@ public class 坚果墙 : MainController
         switch (MenuController.Instance.GameMode)
         {
             case "全战":
-                // Range 0 and "CanMove" are passed in 全战, unlike the 1 and "Min" used by the
+                // A skill count of 0 and "CanMove" are passed in 全战, unlike the 1 and "Min" used by the
                 // attacking units.
                 攻击流程("非飞行", 0, "CanMove");
                 break;

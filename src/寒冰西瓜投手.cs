@@ -65,7 +65,7 @@ public class 寒冰西瓜投手 : MainController
         }
     }
     /// <summary>
-    /// In PVZ it aims right at the nearest enemy in its row. In 全战 it uses range 1 with "CanMove".
+    /// In PVZ it aims right at the nearest enemy in its row. In 全战 it uses one skill with "CanMove".
     /// </summary>
     public override void 攻击()//不删
     {

@@ -79,7 +79,7 @@ public class 汤米 : MainController
     }
 
     /// <summary>
-    /// Runs at most once per instance, because the flag set in Start is never cleared.
+    /// Runs at most once per instance: the flag it sets is cleared only in Start.
     /// </summary>
     public override void 战吼技能()
     {
