@@ -530,12 +530,12 @@ public class AllStarGameManager : MonoBehaviour
                 // A saved name with no matching prefab makes RolePrefabList return null and this
                 // throws.
                 红队价格 = 红队价格 + RolePrefabList(curLevel.RoleNameList[i]).GetComponent<MainController>().role.价格;
-                GameObject 克隆 = Instantiate(RolePrefabList(curLevel.RoleNameList[i]), pos, new Quaternion(0, 0, 0, 0), Role.transform);
+                Instantiate(RolePrefabList(curLevel.RoleNameList[i]), pos, new Quaternion(0, 0, 0, 0), Role.transform);
             }
             else if (pos.x >= 0)
             {
                 蓝队价格 = 蓝队价格 + RolePrefabList(curLevel.RoleNameList[i]).GetComponent<MainController>().role.价格;
-                GameObject 克隆 = Instantiate(RolePrefabList(curLevel.RoleNameList[i]), pos, new Quaternion(0, 0, 0, 0), Role.transform);
+                Instantiate(RolePrefabList(curLevel.RoleNameList[i]), pos, new Quaternion(0, 0, 0, 0), Role.transform);
             }
         }
     }
