@@ -129,8 +129,7 @@ public class SheepManager : MonoBehaviour
     {
         //点击图层获得
         RaycastHit hit;
-        bool raycast = Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit);
-        if (raycast && hit.collider.gameObject.tag == "Sheep")
+        if (Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit) && hit.collider.gameObject.tag == "Sheep")
         {
             if (hit.collider.gameObject.GetComponent<SheepCardController>().canClick)
             {
