@@ -131,7 +131,7 @@ public class SVStore : MonoBehaviour
         // Sorts in place by store_price, ascending, using the last element as the pivot.
         int i, j;
         RoleAbility x;
-        int mid;
+        int pivotPrice;
         //递归跳出条件
         if (left >= right)
         {
@@ -140,18 +140,18 @@ public class SVStore : MonoBehaviour
         // Input that is already sorted by price gives the worst case, with recursion depth equal
         // to the array length.
         x = a[right];
-        mid = a[right].store_price;
+        pivotPrice = a[right].store_price;
         i = left;
         j = right;
         while (i != j)
         {
             // The left scan must run first. Then the cell where i and j meet holds a value not
             // below the pivot, and it can be moved to a[right].
-            while (a[i].store_price <= mid && i < j)
+            while (a[i].store_price <= pivotPrice && i < j)
             {
                 i++;
             }
-            while (a[j].store_price >= mid && i < j)
+            while (a[j].store_price >= pivotPrice && i < j)
             {
                 j--;
             }
@@ -183,23 +183,23 @@ public class SVStore : MonoBehaviour
     {
         int i, j;
         StoreConf x;
-        int mid;
+        int pivotPrice;
         //递归跳出条件
         if (left >= right)
         {
             return;
         }
         x = a[right];
-        mid = a[right].price;
+        pivotPrice = a[right].price;
         i = left;
         j = right;
         while (i != j)
         {
-            while (a[i].price <= mid && i < j)
+            while (a[i].price <= pivotPrice && i < j)
             {
                 i++;
             }
-            while (a[j].price >= mid && i < j)
+            while (a[j].price >= pivotPrice && i < j)
             {
                 j--;
             }
