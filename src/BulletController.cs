@@ -811,7 +811,7 @@ public class BulletController : MonoBehaviour
     //子弹伤害文字
     protected void 子弹伤害文字(GameObject 目标, float 造成伤害, float 攻击范围, bool 正负, float 击退力)
     {
-        GameObject 复制数字 = (GameObject)Instantiate(伤害,
+        GameObject 复制数字 = Instantiate(伤害,
                     目标.transform.GetChild(0).GetChild(0).position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), 0, 0),
                     目标.transform.rotation, 目标.transform);
         // 0 means MISS, 0.1f means blank text, and anything else is a real amount. "f0" rounds, so
