@@ -74,8 +74,7 @@ public class BulletController : MonoBehaviour
         坐标偏移 = new Vector3(0, 1, 0);
         // Only "全战" aims at a target. "PVZ" flies right along the lane. Any other mode sets
         // neither.
-        string text = MenuController.Instance.GameMode;
-        switch (text)
+        switch (MenuController.Instance.GameMode)
         {
             case "全战":
                 //目标坐标
@@ -108,8 +107,7 @@ public class BulletController : MonoBehaviour
     // Update is called once per frame
     protected virtual void Update()
     {
-        string text = MenuController.Instance.GameMode;
-        switch (text)
+        switch (MenuController.Instance.GameMode)
         {
             case "全战":
                 // Facing is only recomputed in the "原始" sub-mode, which looks up both cameras by
