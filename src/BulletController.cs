@@ -478,10 +478,10 @@ public class BulletController : MonoBehaviour
         float height = jumpTimer - jumpTimer * fs;
         // The end point is the target's root position, not the offset aim point used to detect the
         // hit.
-        Vector3 value = Vector3.Lerp(startPos, endPoint.transform.position, fs);
+        Vector3 linePos = Vector3.Lerp(startPos, endPoint.transform.position, fs);
         // Past fs = 1, Lerp clamps to the end point but the lift turns negative, so the bullet
         // sinks below it.
-        transform.position = value + height * Vector3.up;
+        transform.position = linePos + height * Vector3.up;
     }
 
     /// <summary>
