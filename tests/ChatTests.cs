@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Units placed from live-chat messages through OnlineBili (issue 8).</summary>
+/// <summary>Units placed from live-chat messages through OnlineBili.</summary>
 public class ChatTests
 {
     static MainController[] Units(string team) => Engine.SceneObjects.Select(g => g.GetComponent<MainController>())

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The gallery (issue 12): units shown by 图鉴初始化, and nothing else.</summary>
+/// <summary>The gallery: units shown by 图鉴初始化, and nothing else.</summary>
 public class GalleryTests
 {
     [Fact]

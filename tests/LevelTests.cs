@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Custom levels saved, loaded and deleted through ES3, and designed levels with rewards (issue 7).</summary>
+/// <summary>Custom levels saved, loaded and deleted through ES3, and designed levels with rewards.</summary>
 public class LevelTests
 {
     const string SaveFile = "Game/AllStar/PlayerLevelSave.es3";

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Lane mode (issue 9): plants and zombies of the PVZ scene, rows 2 units high from y = 0.</summary>
+/// <summary>Lane mode: plants and zombies of the PVZ scene, rows 2 units high from y = 0.</summary>
 public class PVZTests
 {
     static List<MainController> Units() => Engine.SceneObjects.Where(g => g.activeInHierarchy)

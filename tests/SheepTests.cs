@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Tile matching (issue 10): the plain level, the defence level, and the board and tray rules.</summary>
+/// <summary>Tile matching: the plain level, the defence level, and the board and tray rules.</summary>
 public class SheepTests
 {
     record Card(string Name, string Kind, float X, float Y, bool Covered);

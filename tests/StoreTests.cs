@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The shop (issue 11): buying through SVStore and MenuController's save.</summary>
+/// <summary>The shop: buying through SVStore and MenuController's save.</summary>
 public class StoreTests
 {
     static PlayerConf Save => MenuController.Instance.playerconf;
