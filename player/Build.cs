@@ -22,7 +22,7 @@ public static class Build
     public static GameObject UI(string name, Transform parent, float x, float y, float w, float h)
     {
         GameObject go = Obj(name, parent);
-        var rect = (RectTransform)go.AddComponent(typeof(RectTransform));
+        var rect = go.AddComponent<RectTransform>();
         rect.anchoredPosition = new Vector2(x, y);
         rect.sizeDelta = new Vector2(w, h);
         return go;

@@ -236,7 +236,7 @@ namespace UnityEngine
             map[source] = copy;
             if (source.transform is RectTransform rect)
             {
-                var r = (RectTransform)copy.AddComponent(typeof(RectTransform));
+                var r = copy.AddComponent<RectTransform>();
                 r.anchoredPosition = rect.anchoredPosition;
                 r.sizeDelta = rect.sizeDelta;
             }
