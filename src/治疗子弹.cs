@@ -14,8 +14,7 @@ public class 治疗子弹 : BulletController
     protected override void Update()
     {
         base.Update();
-        string text = MenuController.Instance.GameMode;
-        switch (text)
+        switch (MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标)

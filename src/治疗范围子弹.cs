@@ -15,8 +15,7 @@ public class 治疗范围子弹 : BulletController
     protected override void Update()
     {
         base.Update();
-        string text = MenuController.Instance.GameMode;
-        switch (text)
+        switch (MenuController.Instance.GameMode)
         {
             case "全战":
                 治疗范围子弹击中(影响数组, 爆炸范围);

@@ -17,8 +17,7 @@ public class 特殊抛物线子弹 : BulletController
     {
         base.Update();
 
-        string gm = MenuController.Instance.GameMode;
-        switch (gm)
+        switch (MenuController.Instance.GameMode)
         {
             case "全战": 
                 if(目标){

@@ -17,8 +17,7 @@ public class 特殊普通子弹 : BulletController
     {
         base.Update();
 
-        string gm = MenuController.Instance.GameMode;
-        switch (gm)
+        switch (MenuController.Instance.GameMode)
         {
             // Free-for-all bullets without a live target are destroyed at once.
             case "全战": 
