@@ -22,9 +22,7 @@ public class 雾子 : MainController
 
     public override void 护甲与血量()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 生命值();
@@ -55,9 +53,7 @@ public class 雾子 : MainController
     /// </summary>
     public override void 攻击()//根据技能距离排序，找出攻击目标
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (killDic.Count-killnum >= 5)
@@ -153,9 +149,7 @@ public class 雾子 : MainController
 
     public override void 技能1攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
@@ -172,9 +166,7 @@ public class 雾子 : MainController
     public override void 技能2攻击()
     {
        
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (特殊目标[1] && 特殊目标[1].GetComponent<MainController>().role_health_current > 0)
@@ -190,9 +182,7 @@ public class 雾子 : MainController
 
     public override void 技能3攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (特殊目标[2] && 特殊目标[2].GetComponent<MainController>().role_health_current > 0)
@@ -210,9 +200,7 @@ public class 雾子 : MainController
 
     public override void 技能4攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (特殊目标[3] && 特殊目标[3].GetComponent<MainController>().role_health_current > 0)
@@ -230,9 +218,7 @@ public class 雾子 : MainController
 
     public override void 技能5攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 恢复周围所有队友血量(this.gameObject,友方数组,role_skill_dis_current[4],role_treatment_current[2]);
