@@ -23,9 +23,7 @@ public class 奥丽莎 : MainController
     /// </summary>
     public override void 护甲与血量()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 生命值();
@@ -52,9 +50,7 @@ public class 奥丽莎 : MainController
 
     public override void 攻击()//根据技能距离排序，找出攻击目标
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 // The fifth skill unlocks after 8 kills since it was last used. killnum is reset
@@ -78,9 +74,7 @@ public class 奥丽莎 : MainController
 
     public override void 技能1攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
@@ -96,9 +90,7 @@ public class 奥丽莎 : MainController
 
     public override void 技能2攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
@@ -114,9 +106,7 @@ public class 奥丽莎 : MainController
 
     public override void 技能3攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
@@ -135,9 +125,7 @@ public class 奥丽莎 : MainController
 
     public override void 技能4攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
@@ -163,9 +151,7 @@ public class 奥丽莎 : MainController
 
     public override void 技能5攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)

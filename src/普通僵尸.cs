@@ -23,9 +23,7 @@ public class 普通僵尸 : MainController
 
     public override void 护甲与血量()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 生命值();
@@ -74,9 +72,7 @@ public class 普通僵尸 : MainController
 
     public override void 攻击()//根据技能距离排序，找出攻击目标
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 攻击流程("非飞行", 1,"Min");
@@ -102,9 +98,7 @@ public class 普通僵尸 : MainController
 
     public override void 技能1攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)

@@ -27,9 +27,7 @@ public class 橄榄球僵尸中级 : MainController
 
     public override void 护甲与血量()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                生命值();
@@ -102,9 +100,7 @@ public class 橄榄球僵尸中级 : MainController
 
     public override void 攻击()//根据技能距离排序，找出攻击目标
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 攻击流程("非飞行", 1,"Min");
@@ -130,9 +126,7 @@ public class 橄榄球僵尸中级 : MainController
 
     public override void 技能1攻击()
     {
-        string gm = MenuController.Instance.GameMode; 
-
-        switch(gm)
+        switch(MenuController.Instance.GameMode)
         {
             case "全战":
                 if (目标 && 目标.GetComponent<MainController>().role_health_current > 0)
