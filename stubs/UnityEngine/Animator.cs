@@ -113,5 +113,5 @@ namespace UnityEngine
 namespace UnityEngine.Rendering
 {
     /// <summary>Imported by MainController; nothing in it is used.</summary>
-    internal static class RenderingNamespace { }
+    internal static class NamespacePlaceholder { }
 }
